@@ -15,8 +15,7 @@ public class TCMessagePack
         {
             return null;
         }
-        var intData = (int)pack.MsgType;
-        var bytesOfType = System.BitConverter.GetBytes(intData);
+        var bytesOfType = System.BitConverter.GetBytes((int)pack.MsgType);
         // DataSize is written as given and never checked against Data.Length, so the two must be
         // kept equal by the caller or the receiver reads the wrong payload length.
         var bytesOfDataSize = System.BitConverter.GetBytes(pack.DataSize);
@@ -25,8 +24,7 @@ public class TCMessagePack
         list.AddRange(bytesOfDataSize);
         // A null Data throws here, so even an empty message needs an empty array.
         list.AddRange(pack.Data);
-        var serData = list.ToArray();
-        return serData;
+        return list.ToArray();
     }
     // 将收到的消息反序列化为消息类
     public static TCMessagePack Deserialize(byte[] serData)
