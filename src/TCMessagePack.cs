@@ -38,9 +38,8 @@ public class TCMessagePack
         // Input shorter than 8 bytes makes BitConverter throw before the length check is reached.
         var typeData = System.BitConverter.ToInt32(serData, offset);
         offset += typeLength;
-        var dataSizeData = System.BitConverter.ToInt32(serData, offset);
+        var dataLength = System.BitConverter.ToInt32(serData, offset);
         offset += typeLength;
-        var dataLength = dataSizeData;
         // The declared length may be at most the bytes left after the header. Extra trailing bytes
         // are ignored, so one buffer holding two messages yields only the first.
         if (dataLength < 0 || dataLength > serData.Length - offset)
@@ -53,7 +52,7 @@ public class TCMessagePack
         TCMessagePack pack = new TCMessagePack();
         // Unlisted type numbers are not rejected and come through as undefined MessageType values.
         pack.MsgType = (MessageType)typeData;
-        pack.DataSize = dataSizeData;
+        pack.DataSize = dataLength;
         pack.Data = data;
         return pack;
     }
